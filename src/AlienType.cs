@@ -1,0 +1,5 @@
+public enum AlienType
+{
+    Fleeing,
+    Flying
+}

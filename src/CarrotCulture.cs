@@ -1,0 +1,6 @@
+using Zenject;
+
+public class CarrotCulture
+{
+    public class Factory : PlaceholderFactory<CarrotCulture> { }
+}

@@ -1,0 +1,6 @@
+using Zenject;
+
+public class CornCulture
+{
+    public class Factory : PlaceholderFactory<CornCulture> { }
+}

@@ -1,0 +1,6 @@
+using Zenject;
+
+public class GarnetCulture
+{
+    public class Factory : PlaceholderFactory<GarnetCulture> { }
+}

@@ -1,0 +1,6 @@
+public interface IFleeingAlienState
+{
+    void Enter();
+    void Tick();
+    void Exit();
+}

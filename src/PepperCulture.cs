@@ -1,0 +1,6 @@
+using Zenject;
+
+public class PepperCulture
+{
+    public class Factory : PlaceholderFactory<PepperCulture> { }
+}

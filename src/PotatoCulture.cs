@@ -1,0 +1,6 @@
+using Zenject;
+
+public class PotatoCulture
+{
+    public class Factory : PlaceholderFactory<PotatoCulture> { }
+}

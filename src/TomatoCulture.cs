@@ -1,0 +1,6 @@
+using Zenject;
+
+public class TomatoCulture
+{
+    public class Factory : PlaceholderFactory<TomatoCulture> { }
+}
