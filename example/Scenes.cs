@@ -29,8 +29,7 @@ public static class Scenes
 
     static void BuildGame()
     {
-        var day = Add<DayCycleService>();
-        Game = Install(new(Project), Add<GameplayInstaller>().Set("_dayCycleService", day).Set("_fleeingAlienPrefab", Alien<FleeingAlien>())
+        Game = Install(new(Project), Add<GameplayInstaller>().Set("_dayCycleService", Add<DayCycleService>()).Set("_fleeingAlienPrefab", Alien<FleeingAlien>())
             .Set("_flyingAlienPrefab", Alien<FlyingAlien>()).Set("_alienBrokenPrefab", Engine.Prefab().AddComponent<AlienBroken>()));
         Add<FleeingAlienSpawner>(Game).Set("_spawnPoints", new[] { Point(10), Point(0, 10) });
         Add<FlyingAlienSpawner>(Game).Set("_spawnPoints", new[] { Point(-10) });

@@ -8,14 +8,14 @@ public class NavMeshAgent : Behaviour
     Vector3 _destination;
 
     public float remainingDistance => Vector3.Distance(_destination, transform.position);
-    public bool SetDestination(Vector3 target) => Go(target);
-    public bool Warp(Vector3 position) => Go(transform.position = position);
 
-    bool Go(Vector3 destination)
+    public bool SetDestination(Vector3 target)
     {
-        _destination = destination;
+        _destination = target;
         return true;
     }
+
+    public bool Warp(Vector3 position) => SetDestination(transform.position = position);
 
     void Update()
     {

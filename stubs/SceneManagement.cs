@@ -12,7 +12,7 @@ public static class SceneManager
 
     public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
     {
-        if (sceneBuildIndex >= BuildList.Count)
+        if ((uint)sceneBuildIndex >= BuildList.Count)
         {
             Console.Error.WriteLine($"No scene {sceneBuildIndex} in the build list");
             return null;

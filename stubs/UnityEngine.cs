@@ -18,7 +18,7 @@ public static class Engine
 
     public static T Set<T>(this T target, string field, object value)
     {
-        Fields(target).First(f => f.Name == field).SetValue(target, value);
+        Members(target.GetType()).OfType<FieldInfo>().First(f => f.Name == field).SetValue(target, value);
         return target;
     }
 
@@ -38,8 +38,6 @@ public static class Engine
     internal static IEnumerable<MemberInfo> Members(Type t) => t == null ? []
         : t.GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Concat(Members(t.BaseType));
 
-    static IEnumerable<FieldInfo> Fields(object o) => Members(o.GetType()).OfType<FieldInfo>();
-
     internal static void Call(object o, string method) => (Members(o.GetType()).FirstOrDefault(m => m.Name == method) as MethodInfo)?.Invoke(o, null);
 
     internal static GameObject Clone(GameObject original, Action<GameObject> prepare)
@@ -49,7 +47,7 @@ public static class Engine
         foreach (var c in from) clone.Add(c.GetType());
         object Map(object v) => v == original ? clone : v is Component c && from.Contains(c) ? clone._components[from.IndexOf(c)] : v;
         for (var i = 0; i < from.Count; i++)
-            foreach (var f in Fields(from[i]).Where(f => f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
+            foreach (var f in Members(from[i].GetType()).OfType<FieldInfo>().Where(f => f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
                 f.SetValue(clone._components[i], Map(f.GetValue(from[i])));
         prepare(clone);
         clone.SetActive(true);

@@ -48,27 +48,28 @@ public class GameTests
     public void BathBanksEachMorningAndHandsOverWholeUnitsByDayWhenSwitchedOn()
     {
         var day = LoadGame();
-        var bath = Bath.Set("_bioTrashPerDay", 1.5f);
+        var vfx = new GameObject();
+        Bath.Set("_bioTrashPerDay", 1.5f).Set("_vfx", vfx);
         var resources = Game.Resolve<PlayerResources>();
         var offers = 0;
-        bath.CanTakeBioTrash += () => offers++;
+        Bath.CanTakeBioTrash += () => offers++;
         Engine.Frame(0.1f);
         day.EndNight();
-        Assert.False(bath.IsInteractable);
-        bath.CanInteract();
-        Assert.True(bath.IsInteractable);
-        bath.Interact();
-        Assert.False(bath.IsInteractable);
+        Assert.False(Bath.IsInteractable || !vfx.activeSelf);
+        Bath.CanInteract();
+        Assert.True(Bath.IsInteractable);
+        Bath.Interact();
+        Assert.False(Bath.IsInteractable || vfx.activeSelf);
         day.EndNight();
-        bath.Interact();
+        Bath.Interact();
         day.EndNight();
         day.EndNight();
-        Assert.Equal((3, 3, true), (resources.GetCount(ResourceType.BioTrash), offers, bath.IsInteractable));
-        bath.CantInteract();
-        Assert.False(bath.IsInteractable || ((IInteractable)bath).Use(null));
-        bath.CanInteract();
+        Assert.Equal((3, 3, true), (resources.GetCount(ResourceType.BioTrash), offers, Bath.IsInteractable));
+        Bath.CantInteract();
+        Assert.False(Bath.IsInteractable || ((IInteractable)Bath).Use(null));
+        Bath.CanInteract();
         Run(() => !day.IsDay);
-        Assert.False(bath.IsInteractable);
+        Assert.False(Bath.IsInteractable);
     }
 
     [Fact]
@@ -81,8 +82,7 @@ public class GameTests
         mutagens.Add();
         mutagens.Add();
         Assert.Equal((true, 1), (mutagens.Use(), left));
-        var box = new GameObject().AddComponent<BOX>();
-        Assert.False(box.Use(null));
+        Assert.False(new GameObject().AddComponent<BOX>().Use(null));
     }
 
     [Fact]
@@ -92,6 +92,7 @@ public class GameTests
         var screen = Assert.Single(All<LoadingScreen>());
         Assert.Equal((screen, screen, Config), (Project.Resolve<LoadingScreen>(), Project.Resolve<LoadingScreen>(), Project.Resolve<GameConfig>()));
         Engine.Frame(0.1f);
+        Assert.False(screen.gameObject.activeSelf);
         screen.ShowAndLoadNext();
         Assert.True(screen.gameObject.activeSelf);
         var game = Game;
