@@ -50,7 +50,6 @@ public class GameTests
         var day = LoadGame();
         var vfx = new GameObject();
         Bath.Set("_bioTrashPerDay", 1.5f).Set("_vfx", vfx);
-        var resources = Game.Resolve<PlayerResources>();
         var offers = 0;
         Bath.CanTakeBioTrash += () => offers++;
         Engine.Frame(0.1f);
@@ -64,7 +63,7 @@ public class GameTests
         Bath.Interact();
         day.EndNight();
         day.EndNight();
-        Assert.Equal((3, 3, true), (resources.GetCount(ResourceType.BioTrash), offers, Bath.IsInteractable));
+        Assert.Equal((3, 3, true), (Game.Resolve<PlayerResources>().GetCount(ResourceType.BioTrash), offers, Bath.IsInteractable));
         Bath.CantInteract();
         Assert.False(Bath.IsInteractable || ((IInteractable)Bath).Use(null));
         Bath.CanInteract();
