@@ -3,7 +3,7 @@ using UnityEngine.AI;
 
 public class RunToSpawnFleeingAlienState : IFleeingAlienState
 {
-    private float _stopDistance;
+    private float _stopDistance = 0.5f;
     private NavMeshAgent _navMeshAgent;
     private Transform _spawnPoint;
 

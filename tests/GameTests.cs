@@ -31,7 +31,7 @@ public class GameTests
         Assert.False(alien.IsOnGarden.CurrentValue);
         foreach (var bed in Beds) bed.Plant();
         Assert.True(Run(() => !All<FleeingAlien>().Any()) && alien.IsOnGarden.CurrentValue);
-        Assert.Equal(new(10, 0, 0), alien.transform.position);
+        Assert.InRange(Vector3.Distance(new(10, 0, 0), alien.transform.position), .1f, .5f);
         var flying = All<FlyingAlien>()[0];
         var deaths = 0;
         flying.Death += _ => deaths++;
