@@ -20,7 +20,7 @@ public abstract class AlienBase : MonoBehaviour, IDamageable
     private bool _isDead = false;
     private PlaceholderFactory<AlienBroken> _brokenFactory;
 
-    public R3.ReadOnlyReactiveProperty<bool> IsOnGarden => _isOnGarden;
+    public ReadOnlyReactiveProperty<bool> IsOnGarden => _isOnGarden;
 
     public abstract AlienType Type { get; }
     public event Action <AlienBase> Death;
