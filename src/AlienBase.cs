@@ -26,10 +26,10 @@ public abstract class AlienBase : MonoBehaviour, IDamageable
     public event Action <AlienBase> Death;
 
     [Inject]
-    private void Init(AlienService alienService, AlienBroken.Factory alienFactory)
+    private void Init(AlienService alienService, AlienBroken.Factory brokenFactory)
     {
         _alienService = alienService;
-        _brokenFactory = alienFactory;
+        _brokenFactory = brokenFactory;
     }
 
     private void Awake()
