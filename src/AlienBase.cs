@@ -79,9 +79,9 @@ public abstract class AlienBase : MonoBehaviour, IDamageable
         {
             // The effect is parented to the alien, so it follows it and is destroyed with it if
             // the alien dies within the 2 seconds.
-            GameObject sfxPort = Instantiate(_sfxSplashAlien, spawnPoint, Quaternion.identity);
-            sfxPort.transform.SetParent(transform);
-            Destroy(sfxPort, 2);
+            GameObject sfx = Instantiate(_sfxSplashAlien, spawnPoint, Quaternion.identity);
+            sfx.transform.SetParent(transform);
+            Destroy(sfx, 2);
         }
     }
 
