@@ -53,9 +53,9 @@ public class RunToBedFleeingAlienState : IFleeingAlienState
         _navMeshAgent.isStopped = true;
     }
 
-    private void RunToSpawn(bool CanAttack)
+    private void RunToSpawn(bool canAttack)
     {
-        if (!CanAttack)
+        if (!canAttack)
         {
             RunSpawn?.Invoke();
         }
